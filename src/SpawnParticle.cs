@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class SpawnParticle : MonoBehaviour {
+
+	public bool Off= false;
+	
+	public GameObject ParticleSpawn;
+	public GameObject ParticleSlash;
+	
+	public GameObject SelectedObject;
+	
+	public GameObject Head;
+	public GameObject Foot;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	void FixedUpdate () {
+		
+		if (Off == false)
+		{
+			
+		GameObject go = (GameObject) Instantiate(ParticleSlash);
+		GetComponent<SpawnParticle>().enabled = false;
+		}
+		
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class SpawnParticleDeath : MonoBehaviour {
+
+	public GameObject ParticleSpawn;
+	
+	public GameObject SelectedObject;
+	
+	public GameObject Head;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		print("dead");
+		GameObject second = (GameObject) Instantiate(ParticleSpawn);
+GameObject secondEffect = second.gameObject;
+SelectedObject = secondEffect.gameObject;
+SelectedObject.transform.position = Head.gameObject.transform.position;
+		GetComponent<SpawnParticleDeath>().enabled = false;
+	}
+}
