@@ -1,8 +1,11 @@
 using UnityEngine;
 
-public class PerlinNoiseShake : MonoBehaviour {
+public class DizzyCamera : MonoBehaviour {
 
 	public bool isDizzy;
+	public bool AlwaysOn;
+	public float CoolDownTimer;
+	public float CoolDownValue = 2f;
 	public float heightScale = 1;
 	public float xScale = 1;
 	public float YScale = 1;
@@ -19,6 +22,19 @@ public class PerlinNoiseShake : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		// AlwaysOn keeps the shake going; otherwise it ends when the cool down runs out.
+		if (AlwaysOn)
+		{
+			isDizzy = true;
+		}
+		else if (isDizzy)
+		{
+			CoolDownTimer -= Time.deltaTime;
+			if (CoolDownTimer <= 0)
+			{
+				isDizzy = false;
+			}
+		}
 		if (isDizzy)
 		{
  		float y = MainCameraStart.y + (heightScale * Mathf.PerlinNoise(Time.time * xScale, 0.0f));
