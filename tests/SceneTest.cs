@@ -97,4 +97,8 @@ public abstract class SceneTest {
 		Host.Release();
 		Host.Frames(1);
 	}
+
+	protected static int Count (string name) {
+		return System.Array.FindAll(GameObject.FindGameObjectsWithTag("Untagged"), g => g.name == name).Length;
+	}
 }
