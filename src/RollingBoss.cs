@@ -67,12 +67,12 @@ public class RollingBoss : MonoBehaviour {
 
 			}
 
-			// hasJumped blocks a repeat jump while the conditions hold. It is reset as soon as any
-			// condition fails, including leaving the ground. A nearby player who is not higher
-			// causes no jump.
-			if(Vector3.Distance(player.transform.position,gameObject.transform.position) <= difference && !hasJumped && Grounded){ //this makes so when player is near the vicinity, it will attempt to jump
+			// hasJumped blocks a repeat jump while the player stays near and the boss grounded. It is
+			// reset as soon as either fails, including leaving the ground. A nearby player who is
+			// not higher causes no jump.
+			if(Vector3.Distance(player.transform.position,gameObject.transform.position) <= difference && Grounded){ //this makes so when player is near the vicinity, it will attempt to jump
 				
-				if(player.transform.position.y > transform.position.y){
+				if(player.transform.position.y > transform.position.y && !hasJumped){
 					print("JUMP");
 					// This keeps the x velocity and sets y to JumpHeight. The roll on the next
 					// step keeps that y velocity.
