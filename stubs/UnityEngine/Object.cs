@@ -143,6 +143,15 @@ namespace UnityEngine {
 		internal Component Attach (Type type) {
 			Component c = (Component)Activator.CreateInstance(type);
 			c.go = this;
+			// As the engine's serializer does, a script's public strings, arrays and lists start
+			// empty rather than null.
+			if (c is MonoBehaviour)
+				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
+					if (f.GetValue(c) == null) {
+						if (f.FieldType == typeof(string)) f.SetValue(c, "");
+						else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+						else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(f.FieldType));
+					}
 			components.Add(c);
 			return c;
 		}
