@@ -161,17 +161,14 @@ public class HealthTests : SceneTest {
 		Host.Frames(1);
 		Assert.Equal("100/100", Host.Drawn[0].Content);
 		Assert.Equal(400f, Host.Drawn[0].Rect.width);
-		foreach (int change in new[] { -30, -200, 500 }) {
-			plain.AdjustCurrentHealth(change);
-			Host.Frames(1);
-		}
-		Assert.Equal(100, plain.CurrentHealth);
 		plain.AdjustCurrentHealth(-30);
 		Host.Frames(1);
 		Assert.Equal("70/100", Host.Drawn[0].Content);
 		Assert.Equal(280f, Host.Drawn[0].Rect.width, 1);
 		plain.AdjustCurrentHealth(-200);
 		Assert.Equal(0, plain.CurrentHealth);
+		plain.AdjustCurrentHealth(500);
+		Assert.Equal(100, plain.CurrentHealth);
 	}
 
 	[Fact]
