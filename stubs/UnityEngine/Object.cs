@@ -39,21 +39,21 @@ namespace UnityEngine {
 			GameObject source = original as GameObject;
 			if (source == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
-			var pairs = new List<GameObject>();
-			GameObject copy = CopyTree(source, null, map, pairs);
+			var sources = new List<GameObject>();
+			GameObject copy = CopyTree(source, null, map, sources);
 			copy.name = source.name + "(Clone)";
 			if (position.HasValue) {
 				copy.transform.position = position.Value;
 				copy.transform.rotation = rotation;
 			}
-			for (int i = 0; i < pairs.Count; i += 2)
-				for (int c = 1; c < pairs[i].components.Count; c++)
-					CopyFields(pairs[i].components[c], (Component)map[pairs[i].components[c]], map);
+			foreach (GameObject s in sources)
+				for (int c = 1; c < s.components.Count; c++)
+					CopyFields(s.components[c], (Component)map[s.components[c]], map);
 			copy.AwakeTree();
 			return copy;
 		}
 
-		static GameObject CopyTree (GameObject source, Transform parent, Dictionary<object, object> map, List<GameObject> pairs) {
+		static GameObject CopyTree (GameObject source, Transform parent, Dictionary<object, object> map, List<GameObject> sources) {
 			GameObject copy = new GameObject(source.name);
 			copy.tag = source.tag;
 			copy.active = source.active;
@@ -64,13 +64,12 @@ namespace UnityEngine {
 			to.parent = parent;
 			map[source] = copy;
 			map[from] = to;
-			pairs.Add(source);
-			pairs.Add(copy);
+			sources.Add(source);
 			for (int c = 1; c < source.components.Count; c++) {
 				Component made = copy.Attach(source.components[c].GetType());
 				map[source.components[c]] = made;
 			}
-			foreach (Transform child in from) CopyTree(child.gameObject, to, map, pairs);
+			foreach (Transform child in from) CopyTree(child.gameObject, to, map, sources);
 			return copy;
 		}
 
