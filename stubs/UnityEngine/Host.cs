@@ -52,6 +52,7 @@ namespace UnityEngine {
 			Input.mouse = Vector3.zero;
 			Input.held = Input.down = Input.up = false;
 			Input.current = new Touch[0];
+			Input.multiTouchEnabled = true;
 			SetScreen(800, 600);
 			Physics.gravity = new Vector3(0, -9.81f, 0);
 			Random.seed = seed;
