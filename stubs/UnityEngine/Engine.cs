@@ -5,12 +5,12 @@ using System.Collections.Generic;
 namespace UnityEngine {
 
 	public static class Time {
-		internal static float frameDelta = 1 / 60f, now, fixedNow;
+		internal static float now, fixedNow;
 		internal static bool inFixed;
 		public static float timeScale = 1;
 		public static float fixedDeltaTime = 0.02f;
 		// Scaled by timeScale; inside FixedUpdate it is the fixed step.
-		public static float deltaTime { get { return inFixed ? fixedDeltaTime : frameDelta * timeScale; } }
+		public static float deltaTime { get { return inFixed ? fixedDeltaTime : Host.FrameTime * timeScale; } }
 		public static float time { get { return inFixed ? fixedNow : now; } }
 	}
 

@@ -117,7 +117,6 @@ namespace UnityEngine {
 
 		static void Frame () {
 			inFrame = true;
-			Time.frameDelta = FrameTime;
 			foreach (GameObject go in Live()) go.AwakeTree();
 			foreach (GameObject go in Live())
 				foreach (Component c in go.components.ToArray())
