@@ -33,9 +33,8 @@ public class HealthSet : MonoBehaviour {
 
 			}
 
-			// AddBars adds p.Health new icons on top of the existing ones. For example, with 2
-			// icons and Health 3 the row grows to 5 icons, and the frames after that remove one
-			// each down to 3.
+			// AddBars adds only the missing icons, after the existing ones. For example, with 2
+			// icons and Health 3 the row grows to 3 icons.
 			if(HealthBars.Count < p.Health){
 				AddBars();
 			}
@@ -56,7 +55,7 @@ public class HealthSet : MonoBehaviour {
 		TargetPosition = transform.gameObject;
 		PushPlayerBack p = TargetedObject.gameObject.GetComponent<PushPlayerBack>();
 		
-		for(int i = 0; i < p.Health; i++){
+		for(int i = HealthBars.Count; i < p.Health; i++){
 		// Icons are spaced Gap apart along x, starting from this object's own position.
 		GameObject NewHealth = Instantiate(HealthPrefab,new Vector3( TargetPosition.transform.position.x + i*Gap,TargetPosition.transform.position.y,TargetPosition.transform.position.z), Quaternion.identity) as GameObject;
 

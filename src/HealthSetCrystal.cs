@@ -1,7 +1,7 @@
 /*
  * Mirrors the icon row of HealthSet, but follows spawnerHealth on an EnemySpawner. Each frame it
- * destroys the last icon when the count is above spawnerHealth, and appends a fresh set when the
- * count is below it.
+ * destroys the last icon when the count is above spawnerHealth, and appends the missing icons when
+ * the count is below it.
  */
 using UnityEngine;
 using System.Collections.Generic;
@@ -33,9 +33,8 @@ public class HealthSetCrystal : MonoBehaviour {
 
 			}
 
-			// AddBars appends spawnerHealth icons regardless of how many exist. For example, 1
-			// icon with spawnerHealth 2 becomes 3 icons, and one is then trimmed on the next
-			// frame.
+			// AddBars appends only the missing icons. For example, 1 icon with spawnerHealth 2
+			// becomes 2 icons.
 			if(HealthBars.Count < p.spawnerHealth){
 				AddBars();
 			}
@@ -56,7 +55,7 @@ public class HealthSetCrystal : MonoBehaviour {
 		TargetPosition = transform.gameObject;
 		EnemySpawner p = TargetedObject.gameObject.GetComponent<EnemySpawner>();
 		
-		for(int i = 0; i < p.spawnerHealth; i++){
+		for(int i = HealthBars.Count; i < p.spawnerHealth; i++){
 		// Each new icon is offset by i*Gap on x from this object's position and parented here.
 		GameObject NewHealth = Instantiate(HealthPrefab,new Vector3( TargetPosition.transform.position.x + i*Gap,TargetPosition.transform.position.y,TargetPosition.transform.position.z), Quaternion.identity) as GameObject;
 

@@ -135,6 +135,11 @@ public class HealthTests : SceneTest {
 		Assert.Equal(2, icons.HealthBars.Count);
 		Assert.Equal(2, crystalIcons.HealthBars.Count);
 		Assert.Equal(4, Count("Heart(Clone)"));
+		enemy.Health = crystal.spawnerHealth = 3;
+		Host.Frames(1);
+		Assert.Equal(3, icons.HealthBars.Count);
+		Assert.Equal(3, crystalIcons.HealthBars.Count);
+		Assert.Equal(new Vector3(2, 2, 0).ToString(), icons.HealthBars[2].transform.position.ToString());
 	}
 
 	[Fact]
