@@ -164,8 +164,10 @@ public class GameControl : MonoBehaviour {
 			}
 
 			if(TimeAttackClock == 0){
-				SwipeClassPc p = Player.GetComponent<SwipeClassPc>();
-				p.CanMove = false;
+				if(Player != null){
+					SwipeClassPc p = Player.GetComponent<SwipeClassPc>();
+					p.CanMove = false;
+				}
 				BombMenuDone.SetActive(true);
 			}
 
@@ -284,11 +286,11 @@ public class GameControl : MonoBehaviour {
 	void AddDeadPlayer(){
 
 
-		// Timer stays 0 until the reload countdown begins, so only the first call spawns a body.
-		// That call spawns a body with the player's rotation and two death sounds, destroys the
-		// player and starts the countdown.
-		if(Timer == 0){
-			if(Player.gameObject != null){
+		// StartTimer is set by the first call, so only that call spawns a body, even when two
+		// hits come in one frame. It spawns a body with the player's rotation and two death
+		// sounds, destroys the player and starts the countdown.
+		if(!StartTimer){
+			if(Player != null){
 				Instantiate(PlayerDeadBody,Player.transform.position,Quaternion.Euler(Player.transform.eulerAngles.x,Player.transform.eulerAngles.y,Player.transform.eulerAngles.z));
 				Instantiate(DeathSound,Player.transform.gameObject.transform.position,Quaternion.identity);
 				Instantiate(DeathSound,Player.transform.gameObject.transform.position,Quaternion.identity);

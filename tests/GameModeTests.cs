@@ -134,6 +134,20 @@ public class GameModeTests : SceneTest {
 		Assert.Equal("0", gc.LivesDisplay.text);
 		Assert.False(p.CanMove);
 		Assert.True(gc.BombMenuDone.activeSelf);
+		Host.Reset();
+		gc = Controller();
+		gc.TimeAttackMode = gc.Started = true;
+		gc.BombMenuDone.SetActive(false);
+		p = Player();
+		GameObject bat = Body("Bat", "Enemy");
+		bat.AddComponent<CollisionKillPlayer>();
+		Host.Frames(1);
+		Host.Contact(bat, Child(p, "Head"), "OnTriggerEnter");
+		gc.TimeAttackClock = 0.5f;
+		Host.Seconds(0.6f);
+		Assert.Equal(1, Count("PlayerDeadBody(Clone)"));
+		Assert.Equal(2, Count("DeathSound(Clone)"));
+		Assert.True(gc.BombMenuDone.activeSelf);
 	}
 
 	[Fact]
