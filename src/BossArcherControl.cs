@@ -163,7 +163,7 @@ public class BossArcherControl : MonoBehaviour {
 	}
 	void LookAt(){
 		// Look at player
-		if (player.gameObject != null) {
+		if (player != null) {
 			Vector3 relativePosition = this.transform.position - player.transform.position;
 			
 			Quaternion rotation = Quaternion.LookRotation (relativePosition, Vector3.forward);

@@ -25,7 +25,7 @@ public class DitzMovement : MonoBehaviour {
 			}
 		else
 			FreezeTime += Time.deltaTime;
-		if (Target.gameObject != null && CanMove == true) {
+		if (Target != null && CanMove == true) {
 			AvoidPlayer();
 		}
 	}

@@ -64,7 +64,7 @@ public class LoadNextLevel : MonoBehaviour
 	public void FreezeAll()
 	{
 		GameObject Player = GameObject.FindGameObjectWithTag("Player");
-		if (Player.gameObject != null)
+		if (Player != null)
 		{
 			SwipeClassPc Plr = Player.GetComponent<SwipeClassPc>();
 			Plr.CanMove = false;

@@ -21,7 +21,7 @@ public class PauseMenuScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		if (Player.gameObject==null)
+		if (Player==null)
 				{
 					Time.timeScale =1;	
 					IsPaused = false;
@@ -81,7 +81,7 @@ public class PauseMenuScript : MonoBehaviour {
 		
 		// freezeMe
 		GameObject player = GameObject.FindGameObjectWithTag("Player");
-		if (player.gameObject!= null)
+		if (player!= null)
 		{
 			SwipeClassPc B =player.GetComponent<SwipeClassPc>();
 			B.CanMove = false;
@@ -112,7 +112,7 @@ public class PauseMenuScript : MonoBehaviour {
 		
 		// freezeMe
 		GameObject player = GameObject.FindGameObjectWithTag("Player");
-		if (player.gameObject!= null)
+		if (player!= null)
 		{
 			SwipeClassPc B =player.GetComponent<SwipeClassPc>();
 			B.CanMove = true;

@@ -87,7 +87,7 @@ public class PushPlayerBack : MonoBehaviour {
 		}
 
 		// All enemy logic below runs only while the player reference is non-null.
-		if(Player.gameObject != null){
+		if(Player != null){
 		//normal enemy--this is the normal control just for all the bots
 		if(Health <= 0 && !isFinalBoss){
 			// Five calls give up to five hit sounds and ten particles, but only when CanPush is

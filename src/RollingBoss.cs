@@ -49,7 +49,7 @@ public class RollingBoss : MonoBehaviour {
 	}
 
 	void FixedUpdate(){
-		if(player.gameObject != null){
+		if(player != null){
 		
 		//this is how the boss will roll
 		rigidbody.velocity = new Vector3(speed + speed *Time.deltaTime,rigidbody.velocity.y,0);

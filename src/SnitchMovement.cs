@@ -116,7 +116,7 @@ public class SnitchMovement : MonoBehaviour {
         {
             UnFreezeEnemy();
         }
-        if (Target.gameObject != null && CanFollow)
+        if (Target != null && CanFollow)
         {
             GlideThroughPlayer();
         }

@@ -49,7 +49,7 @@ public class SpawnExplosives : MonoBehaviour {
         }else{}
         if (!IsRandom && !BackUp || BackUp && !IsRandom)
         {
-            if (Target.gameObject != null)
+            if (Target != null)
             {
                 TargetPosition = Target.transform.position;
             }

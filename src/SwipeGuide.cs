@@ -98,7 +98,7 @@ public class SwipeGuide : MonoBehaviour {
 	
 	public void UnFreezeAll()
 	{
-		if (Player.gameObject!= null)
+		if (Player!= null)
 		{
 		Player.rigidbody.constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionZ;
 		}

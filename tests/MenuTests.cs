@@ -176,6 +176,7 @@ public class PauseTests : SceneTest {
 				Host.Frames(2);
 				Assert.False(pause.IsPaused);
 				Assert.Equal(1f, Time.timeScale);
+				Assert.False(pause.MenuBox.activeSelf);
 				return;
 			}
 			Assert.False(pause.IsPaused);
