@@ -24,7 +24,6 @@ public class SwipeGuide : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Swiped = true;
 		if (Swiped == false)
 		{
 			Menus.SetActive(false);

@@ -225,16 +225,19 @@ public class FlowTests : SceneTest {
 	}
 
 	[Fact]
-	public void SwipeGuideKeepsTheMenusUpAndEveryoneFree () {
+	public void SwipeGuideHoldsEveryoneUntilASwipeThenShowsTheMenus () {
 		SwipeClassPc p = Player();
 		SwipeGuide guide = Make<SwipeGuide>("Guide");
 		guide.Menus = Make("Menus");
-		guide.Menus.SetActive(false);
 		EnemySpawner spawner = Make<EnemySpawner>("Crystal");
 		spawner.tag = "Spawner";
-		spawner.Freeze = true;
-		p.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 		Host.Frames(2);
+		Assert.False(guide.Menus.activeSelf);
+		Assert.True(spawner.Freeze);
+		Host.Press(400, 300);
+		Host.Frames(1);
+		Host.Move(400, 450);
+		Host.Frames(1);
 		Assert.True(guide.Menus.activeSelf);
 		Assert.False(spawner.Freeze);
 		Assert.Equal(RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionZ, p.rigidbody.constraints);
