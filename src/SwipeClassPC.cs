@@ -357,7 +357,7 @@ public class SwipeClassPc : MonoBehaviour {
                 secondPressPos = new Vector2(touch.position.x, touch.position.y);
                 Distance = Vector2.Distance(firstPressPos, secondPressPos);
 				
-                if (Distance >= SwipeRange && Distance <= (SwipeRange + 1f))
+                if (Distance >= SwipeRange)
                 {
                     CanBlast = true;
                 }
@@ -475,7 +475,7 @@ public class SwipeClassPc : MonoBehaviour {
                     secondPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
                     currentSwipe = new Vector3(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
 
-                    if (currentSwipe.x < 30)
+                    if (currentSwipe.x < -30)
                     {
                         PanRight = false;
                         PanLeft = true;

@@ -76,7 +76,7 @@ public class PlayerTests : SceneTest {
 	public void SwipeReaderAndroidDashesAlongATouchAndHidesTheChargeWhenItEnds () {
 		SwipeClassPc p = Player();
 		Host.Frames(1);
-		float[] xs = { 100, 145.5f, 150, 160, 170, 180 };
+		float[] xs = { 100, 150, 160, 170, 180 };
 		for (int i = 0; i < xs.Length; i++) {
 			Host.SetTouches(Host.Finger(xs[i], 100, i == 0 ? TouchPhase.Began : TouchPhase.Moved));
 			p.SwipeReaderAndroid();
