@@ -31,12 +31,16 @@ public class PlayerController : MonoBehaviour
 	}
 	
 	// Update is called once per frame
+	void Update ()
+	{
+		// Touches are read every frame, so no press or lift is missed; the velocity that Swipe
+		// sets up is applied at the next physics step.
+		Swipe ();
+	}
+
 	void FixedUpdate () 
 	{
-	// The velocity is applied before Swipe runs, so a swipe finished in this step takes effect on
-	// the next one.
 	rigidbody.velocity = new Vector3 (currentSwipe.x * acceleration,currentSwipe.y * acceleration,0);
-		Swipe ();
 	}
 	public void Swipe()
 	{
@@ -49,8 +53,8 @@ public class PlayerController : MonoBehaviour
 		{
 			isTouching = false;
 			// The decay is tempAcceleration per second, so full speed fades in about one second.
-			// For example, 10 with a 0.02 s step loses 0.2 per step over about 50 steps; the last
-			// step can go slightly below zero.
+			// For example, 10 with 0.02 s frames loses 0.2 per frame over about 50 frames; the last
+			// frame can go slightly below zero.
 			if(acceleration > 0){
 				acceleration -= (tempAcceleration * Time.deltaTime);
 			}

@@ -96,7 +96,7 @@ public class PlayerTests : SceneTest {
 		string built = null;
 		Host.Scenes(level => built = level, "Stage_01");
 		Host.Load("Stage_01");
-		Host.FrameTime = 0.02f;
+		Host.FrameTime = 0.01f;
 		PlayerController c = Body("Ball", "Player").AddComponent<PlayerController>();
 		c.acceleration = 10;
 		c.gameGravity = -3;
@@ -104,7 +104,7 @@ public class PlayerTests : SceneTest {
 		Host.Frames(1);
 		Assert.Equal(new Vector3(0, -3, 0).ToString(), Physics.gravity.ToString());
 		Host.SetTouches(Host.Finger(400, 500, TouchPhase.Ended));
-		Host.Frames(1);
+		Host.Frames(2);
 		Host.SetTouches();
 		Host.Frames(1);
 		Assert.Equal(new Vector3(6, 8, 0).ToString(), c.rigidbody.velocity.ToString());
