@@ -61,6 +61,11 @@ public class StayOff : MonoBehaviour
 			CanStart = true;
 			}
 
+		// Presses are read every frame, so none is missed or read twice.
+		if(CanStart == true)
+		{
+			Swipe();
+		}
 
 	
 	}
@@ -71,10 +76,6 @@ public class StayOff : MonoBehaviour
 			// PauseMe is sent every fixed step, so Target stays paused even if something else
 			// unpauses it.
 			PauseIt();
-		if(CanStart == true)
-		{
-			Swipe();
-		}
 	
 	}
 
