@@ -3,8 +3,8 @@
  * MoveDistance each time Timer passes TimerMax or the user swipes. Once Timer sits at its 4.6 cap,
  * the overlay fades back in and the next scene in build order loads. Swipe only records a
  * direction in MoveLeft or MoveRight; Update turns that into a FinalDistance target and steps
- * toward it each frame. HaveNotSwipe gates input, so a new swipe is read only after the previous
- * slide has settled.
+ * toward it each frame. HaveNotSwipe gates swipes, so a new swipe is read only after the previous
+ * slide has settled, and measured from where the last one was read or the finger last pressed.
  */
 using UnityEngine;
 
@@ -118,8 +118,9 @@ public class SwipePicture : MonoBehaviour {
 		}
 
 
-		// Input is read only while no slide is in progress and IsSwipable is set.
-		if(HaveNotSwipe && IsSwipable == true)
+		// Input is read while IsSwipable is set, so a press during a slide is recorded; a swipe
+		// counts only once no slide is in progress.
+		if(IsSwipable == true)
 		{
 			Swipe();
 		}
@@ -211,7 +212,7 @@ public class SwipePicture : MonoBehaviour {
 			secondPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 			
 			Distance = Vector2.Distance(firstPressPos, secondPressPos);
-			if(Distance > SwipeRange){
+			if(Distance > SwipeRange && HaveNotSwipe){
 				currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
 				
 				if (currentSwipe.x <= -SwipeRange )
@@ -219,6 +220,7 @@ public class SwipePicture : MonoBehaviour {
 					print ("SwipedLeft");
 					MoveLeft = true;
 					HaveNotSwipe = false;
+					firstPressPos = secondPressPos;
 				}
 				
 				if (currentSwipe.x >= SwipeRange  )
@@ -226,6 +228,7 @@ public class SwipePicture : MonoBehaviour {
 					print ("SwipedRight");
 					MoveRight = true;
 					HaveNotSwipe = false;
+					firstPressPos = secondPressPos;
 				}
 			}
 		}

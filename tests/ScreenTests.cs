@@ -92,13 +92,14 @@ public class ScreenTests : SceneTest {
 		SwipePicture comic = Comic();
 		comic.IsSwipable = true;
 		Host.Frames(1);
-		Host.Press(400, 300);
-		Host.Frames(1);
-		Host.Move(400 + dx, 300 + dy);
-		Host.Frames(1);
-		Host.Release();
+		for (int i = 0; i < 2; i++) {
+			Host.Press(400, 300);
+			Host.Frames(1);
+			Host.Move(400 + dx, 300 + dy);
+			Host.Frames(1);
+		}
 		Host.Seconds(0.5f);
-		Assert.Equal(x, comic.MoveThis.transform.position.x);
+		Assert.Equal(2 * x, comic.MoveThis.transform.position.x);
 	}
 
 	[Fact]
