@@ -22,8 +22,8 @@ public class AutoRotateObject : MonoBehaviour {
 
 	void Update () {
 		if (rotating){
-			// The model turns 60 degrees per second, and dir sets the direction.
-			transform.Rotate(Vector3.up * 60f * Time.deltaTime * dir);
+			// The model turns speed degrees per second, and dir sets the direction.
+			transform.Rotate(Vector3.up * speed * Time.deltaTime * dir);
 		}
 	}
 	

@@ -36,6 +36,8 @@ public class SwipeAnimation : MonoBehaviour {
 						}
 		if(transform.position.x > StartPos.x)
 			Trail.time = 2f;
+		if(Left == true && transform.position.x < StartPos.x)
+			Trail.time = 2f;
 		if(Left != true){
 		if(transform.position.x > StartPos.x+MaxRange){
 				print("startagain1");
@@ -55,6 +57,7 @@ public class SwipeAnimation : MonoBehaviour {
 
 				Go = true;
 				transform.position = StartPos;
+				CanMove = false;
 			}
 		}
 	}

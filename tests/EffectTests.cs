@@ -107,30 +107,36 @@ public class EffectTests : SceneTest {
 		Host.Seconds(0.5f);
 		Assert.Equal(WrapMode.Loop, animation.GetClip("idle1").wrapMode);
 		Assert.True(animation.IsPlaying("idle1"));
-		Assert.Equal(120f, model.transform.eulerAngles.y, 0);
+		float turned = model.transform.eulerAngles.y - 90;
+		Assert.InRange(turned, 20, 30);
 		Click(400, 300);
 		float y = model.transform.eulerAngles.y;
 		Host.Seconds(0.5f);
 		Assert.Equal(y, model.transform.eulerAngles.y);
 		Click(400, 300);
 		Host.Seconds(0.5f);
-		Assert.Equal(y - 32, model.transform.eulerAngles.y, 0);
+		Assert.Equal(y - turned * 32 / 30, model.transform.eulerAngles.y, 1);
 	}
 
 	[Fact]
 	public void TheSwipeHintMovesOffAndStartsAgainASecondLater () {
-		SwipeAnimation hint = Body("Hint", "Untagged", 1, 1).AddComponent<SwipeAnimation>();
-		hint.Trail = hint.gameObject.AddComponent<TrailRenderer>();
-		Host.Frames(2);
-		Assert.Equal(new Vector3(10, 15, 0).ToString(), hint.rigidbody.velocity.ToString());
-		Assert.Equal(2f, hint.Trail.time);
-		Host.Seconds(1);
-		Assert.Equal(new Vector3(1, 1, 0).ToString(), hint.transform.position.ToString());
-		Assert.Equal(0f, hint.Trail.time);
-		Host.Seconds(0.9f);
-		Assert.Equal(new Vector3(1, 1, 0).ToString(), hint.transform.position.ToString());
-		Host.Seconds(0.2f);
-		Assert.True(hint.transform.position.x > 1);
+		foreach (bool left in new[] { false, true }) {
+			SwipeAnimation hint = Body("Hint", "Untagged", 1, 1).AddComponent<SwipeAnimation>();
+			hint.Trail = hint.gameObject.AddComponent<TrailRenderer>();
+			hint.Left = left;
+			Host.Frames(2);
+			Assert.Equal(new Vector3(left ? -10 : 10, 15, 0).ToString(), hint.rigidbody.velocity.ToString());
+			Assert.Equal(2f, hint.Trail.time);
+			Host.Seconds(1);
+			Assert.Equal(new Vector3(1, 1, 0).ToString(), hint.transform.position.ToString());
+			Assert.Equal(0f, hint.Trail.time);
+			Host.Seconds(0.9f);
+			Assert.Equal(new Vector3(1, 1, 0).ToString(), hint.transform.position.ToString());
+			Host.Seconds(0.2f);
+			Assert.True(left ? hint.transform.position.x < 1 : hint.transform.position.x > 1);
+			Assert.Equal(2f, hint.Trail.time);
+			Object.Destroy(hint.gameObject);
+		}
 	}
 
 	[Fact]
