@@ -26,7 +26,8 @@ public class HealthTests : SceneTest {
 		aimed.Range = 1;
 		aimed.ExplosionPrefab = Host.Prefab("Mine");
 		Host.Frames(1);
-		Assert.Equal(new Vector3(3, 4, 0).ToString(), GameObject.Find("Mine(Clone)").transform.position.ToString());
+		Vector3 offset = GameObject.Find("Mine(Clone)").transform.position - new Vector3(2, 3, 0);
+		Assert.True(Mathf.Abs(offset.x) <= 1 && Mathf.Abs(offset.y) <= 1 && offset.x != offset.y);
 		Assert.InRange(aimed.TimerMax, 2.5f, 4f);
 		Host.Seconds(aimed.TimerMax + 0.05f);
 		Assert.Equal(2, Count("Mine(Clone)"));
