@@ -26,7 +26,7 @@ public class WormBoss1 : MonoBehaviour {
 
 		Debug.DrawRay(transform.position, transform.up * 50f,Color.green);
 
-		transform.Translate(transform.up * 10 * Time.deltaTime);
+		transform.Translate(Vector3.up * 10 * Time.deltaTime);
 		if(CanSwitch)
 		{
 		if(RandomSeed == 1)

@@ -194,6 +194,9 @@ public class BossTests : SceneTest {
 		int n = System.Array.FindIndex(nodes, node => node.transform.position.ToString() == worm.transform.position.ToString());
 		Assert.True(n >= 0);
 		Assert.Equal(angles[n], worm.transform.eulerAngles.z, 2);
+		Vector3 at = worm.transform.position;
+		Host.Seconds(0.5f);
+		Assert.Equal((at + worm.transform.up * 5).ToString(), worm.transform.position.ToString());
 	}
 
 	[Fact]
