@@ -47,13 +47,13 @@ public class DitzMovement : MonoBehaviour {
 		if (RandomSeed == 2){
 			rigidbody.velocity = transform.up * Velocity;
 			
-			rigidbody.velocity = -transform.right * Velocity;
+			rigidbody.velocity += -transform.right * Velocity;
 
 				}
 
 		if (RandomSeed == 3) {
 			rigidbody.velocity = transform.up * Velocity;
-			rigidbody.velocity = transform.right * Velocity;
+			rigidbody.velocity += transform.right * Velocity;
 						}
 	}
 	void RandomMovement(){
@@ -70,6 +70,7 @@ public class DitzMovement : MonoBehaviour {
 	}
 	void FreezeEnemy(){
 		CanMove = false;
+		FreezeTime = 0;
 		}
 	void UnFreezeEnemy(){
 		CanMove = true;

@@ -87,7 +87,7 @@ public class BossTests : SceneTest {
 	}
 
 	[Fact]
-	public void DitzMovementDartsUpLeftOrRightAtItsSpeed () {
+	public void DitzMovementDartsUpOrUpSidewaysAndHoldsWhileFrozen () {
 		Player();
 		DitzMovement d = Body("Ditz", "Enemy", 5).AddComponent<DitzMovement>();
 		d.SpeedMedian = 7;
@@ -97,8 +97,13 @@ public class BossTests : SceneTest {
 		for (int i = 0; i < 30; i++) {
 			Host.Frames(1);
 			Vector3 v = d.rigidbody.velocity;
-			Assert.True(v.ToString() == new Vector3(0, 7, 0).ToString() || v.ToString() == new Vector3(7, 0, 0).ToString() || v.ToString() == new Vector3(-7, 0, 0).ToString());
+			Assert.True(v.ToString() == new Vector3(0, 7, 0).ToString() || v.ToString() == new Vector3(7, 7, 0).ToString() || v.ToString() == new Vector3(-7, 7, 0).ToString());
 			Assert.InRange(d.TimerMax, 0.1f, 0.2f);
+		}
+		for (int i = 0; i < 30; i++) {
+			d.SendMessage("FreezeEnemy");
+			Host.Frames(1);
+			Assert.False(d.CanMove);
 		}
 	}
 
