@@ -12,9 +12,11 @@ public class FrogBoss : MonoBehaviour {
 	public float minStrength =5f;
 	public float maxStrength =10f;
 	public GameObject player;
+	private float height;
 
 	void Start () {
 		name = "FrogBoss";
+		height = transform.localScale.y;
 		player = GameObject.FindWithTag ("Player");
 	}
 	
@@ -29,7 +31,7 @@ public class FrogBoss : MonoBehaviour {
 		}
 	
 		if (isBlowing) { 
-			transform.localScale = new Vector3(transform.localScale.x,transform.localScale.y/2,transform.localScale.z);
+			transform.localScale = new Vector3(transform.localScale.x,height/2,transform.localScale.z);
 			player.rigidbody.AddForce(-1*blowStrength,0,0);
 			if(blowTimer < maxBlowTimer){
 				blowTimer+=(timerRate*Time.deltaTime);
@@ -37,6 +39,7 @@ public class FrogBoss : MonoBehaviour {
 				blowTimer = 0;
 				isBlowing = false;
 				waitBeforeBreathTimer=0;
+				transform.localScale = new Vector3(transform.localScale.x,height,transform.localScale.z);
 			}
 		} else if (!isBlowing){
 			blowStrength=0;

@@ -144,9 +144,10 @@ public class BossTests : SceneTest {
 		Host.Seconds(9.9f);
 		Assert.Equal(1f, frog.transform.localScale.y);
 		Host.Seconds(0.3f);
-		Assert.True(frog.transform.localScale.y < 0.5f);
+		Assert.Equal(0.5f, frog.transform.localScale.y);
 		Assert.True(player.rigidbody.velocity.x < 0);
 		Host.Seconds(10);
+		Assert.Equal(1f, frog.transform.localScale.y);
 		float x = player.rigidbody.velocity.x;
 		Host.Seconds(0.5f);
 		Assert.Equal(x, player.rigidbody.velocity.x);
