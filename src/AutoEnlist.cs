@@ -17,7 +17,7 @@ public class AutoEnlist : MonoBehaviour {
 	
 	}
 	void OnTriggerEnter( Collider col){
-		if(col.transform.parent.transform.gameObject.tag == "Player"){
+		if(col.transform.parent != null && col.transform.parent.transform.gameObject.tag == "Player"){
 			Count += 1;
 			DizzyCamera CameraStop = MyMainCamera.GetComponent<DizzyCamera>();
 			CameraStop.isDizzy = true;

@@ -71,7 +71,7 @@ public class WormBoss : MonoBehaviour {
 			wormSpeed = wormSpeed * -1;
 
 			// Range with int arguments returns an integer from 0 to 14: up to 5 picks the first
-			// hole, 6 to 9 the second, and 11 to 14 the third.
+			// hole, 6 to 9 the second, and 10 to 14 the third.
 			float randomPosition = Random.Range(0,15);
 
 			if(randomPosition <= 5)
@@ -88,7 +88,7 @@ public class WormBoss : MonoBehaviour {
 				transform.position = new Vector3(secondWormHole.transform.position.x,transform.position.y,0);
 				}
 			}
-			else if(randomPosition > 10 && randomPosition <= 15 )
+			else if(randomPosition >= 10 && randomPosition <= 15 )
 			{
 				if(transform.position.y < heightMax)
 				{
