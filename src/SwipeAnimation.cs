@@ -34,9 +34,7 @@ public class SwipeAnimation : MonoBehaviour {
 			rigidbody.velocity = new Vector3(X,Y,0f);
 			Go = false;
 						}
-		if(transform.position.x > StartPos.x)
-			Trail.time = 2f;
-		if(Left == true && transform.position.x < StartPos.x)
+		if(transform.position.x > StartPos.x || Left == true && transform.position.x < StartPos.x)
 			Trail.time = 2f;
 		if(Left != true){
 		if(transform.position.x > StartPos.x+MaxRange){

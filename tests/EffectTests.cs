@@ -135,7 +135,6 @@ public class EffectTests : SceneTest {
 			Host.Seconds(0.2f);
 			Assert.True(left ? hint.transform.position.x < 1 : hint.transform.position.x > 1);
 			Assert.Equal(2f, hint.Trail.time);
-			Object.Destroy(hint.gameObject);
 		}
 	}
 
