@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 // DizzyCamera, EnemySpawner and ArcherCollision, through the scripts that use them.
-public class GapsTests : SceneTest {
+public class ContactTests : SceneTest {
 	[Fact]
 	public void AutoEnlistMakesTheCameraDizzyUntilTheCoolDownEndsAndShakeScreenKeepsItOn () {
 		DizzyCamera dizzy = MainCamera().AddComponent<DizzyCamera>();
