@@ -24,7 +24,7 @@ public class AutoEnlist : MonoBehaviour {
 			CameraStop.CoolDownTimer = CameraStop.CoolDownValue;
 			if(TurnBlue == true && Count == 1)
 			{
-				GameObject spawnirino = Instantiate(Snitch, this.transform.position, Quaternion.Euler(transform.transform.eulerAngles.x,transform.transform.eulerAngles.y,transform.transform.eulerAngles.z)) as GameObject;
+				Instantiate(Snitch, this.transform.position, Quaternion.Euler(transform.transform.eulerAngles.x,transform.transform.eulerAngles.y,transform.transform.eulerAngles.z));
 				Destroy(this.gameObject);
 				Count += 1;
 			}

@@ -87,7 +87,7 @@ public class CollisionKillPlayer : MonoBehaviour {
 			Application.LoadLevel("Menu_Help_Bat");
 			// The load is applied after this frame, so loadedLevelName is still the stage being
 			// left when LevelLeft is stored.
-			PlayerPrefs.SetString("LevelLeft", Application.loadedLevelName.ToString());
+			PlayerPrefs.SetString("LevelLeft", Application.loadedLevelName);
 			PlayerPrefs.SetString("BattleHelp","HelpBat");
 			PlayerPrefs.SetString("BatHelp","Done");
 			

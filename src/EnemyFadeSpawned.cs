@@ -35,7 +35,7 @@ public class EnemyFadeSpawned : MonoBehaviour
 		// This overrides the inspector value, so every spawn waits 1 second whatever fadeTimerMax
 		// was set to.
 		fadeTimerMax = 1;
-		model.renderer.material.shader = Shader.Find("Transparent/Diffuse") as Shader;
+		model.renderer.material.shader = Shader.Find("Transparent/Diffuse");
 
 		foreach(Transform child in transform)
 		{
@@ -58,7 +58,7 @@ public class EnemyFadeSpawned : MonoBehaviour
 		if(fadeTimer >= fadeTimerMax)
 		{
 			rigidbody.constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ | RigidbodyConstraints.FreezeRotationX;
-			model.renderer.material.shader = Shader.Find("Mobile/Unlit (Supports Lightmap)") as Shader;
+			model.renderer.material.shader = Shader.Find("Mobile/Unlit (Supports Lightmap)");
 
 			foreach(Transform child in transform)
 			{

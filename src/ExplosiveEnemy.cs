@@ -34,7 +34,7 @@ public class ExplosiveEnemy : MonoBehaviour {
 
 		}
 	void SpawnExplosion(){
-		GameObject Boom = Instantiate (PrefabExplosion, transform.position, Quaternion.Euler(transform.transform.eulerAngles.x,transform.transform.eulerAngles.y,transform.transform.eulerAngles.z)) as GameObject;
+		Instantiate (PrefabExplosion, transform.position, Quaternion.Euler(transform.transform.eulerAngles.x,transform.transform.eulerAngles.y,transform.transform.eulerAngles.z));
 		}
 	void ShrinkAll(){
 		if (Parent == true) {

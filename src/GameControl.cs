@@ -104,7 +104,7 @@ public class GameControl : MonoBehaviour {
 			LoadData();
 			TimeCounter = Instantiate(Resources.Load("GameCounter")) as GameObject;
 		}
-		GameObject Shield = Instantiate(Resources.Load("Shield")) as GameObject;
+		Instantiate(Resources.Load("Shield"));
 	}
 	
 	// Update is called once per frame
@@ -114,7 +114,7 @@ public class GameControl : MonoBehaviour {
 		if(ShieldCoolDown){
 			// Count is a one-shot flag, so the shield-off sound spawns only once per cooldown.
 			if(Count == 0){
-				GameObject SoundShieldOff = Instantiate(Resources.Load("SoundShieldOff")) as GameObject;
+				Instantiate(Resources.Load("SoundShieldOff"));
 				Count = 1;
 			}
 			ShieldCoolDownTimer -= Time.deltaTime;

@@ -68,7 +68,7 @@ public class MenuScript : MonoBehaviour {
  				{
 						Time.timeScale=1;	
 						// play sound
-						GameObject MenuSound = Instantiate(Resources.Load("MenuClickSound")) as GameObject;
+						Instantiate(Resources.Load("MenuClickSound"));
 					guiText.color= Color.white;
 					switch (MenuButton)
 					{

@@ -66,14 +66,14 @@ public class SpawnExplosives : MonoBehaviour {
         
         if (Timer > TimerMax && !IsRandom || Timer > TimerMax && BackUp)
         {
-            GameObject Mine = Instantiate(ExplosionPrefab, new Vector3(TargetPosition.x + Random.Range(-Range, Range), TargetPosition.y + Random.Range(-Range, Range), TargetPosition.z), Quaternion.Euler(transform.transform.eulerAngles.x, transform.transform.eulerAngles.y, transform.transform.eulerAngles.z)) as GameObject;
+            Instantiate(ExplosionPrefab, new Vector3(TargetPosition.x + Random.Range(-Range, Range), TargetPosition.y + Random.Range(-Range, Range), TargetPosition.z), Quaternion.Euler(transform.transform.eulerAngles.x, transform.transform.eulerAngles.y, transform.transform.eulerAngles.z));
             Timer = 0;
             
         }
         else { }
         if (Timer > TimerMax && IsRandom)
         {
-            GameObject Mine = Instantiate(ExplosionPrefab, new Vector3(TargetPosition.x + Random.Range(-Range, Range), TargetPosition.y + Random.Range(-Range, Range), TargetPosition.z), Quaternion.Euler(transform.transform.eulerAngles.x, transform.transform.eulerAngles.y, transform.transform.eulerAngles.z)) as GameObject;
+            Instantiate(ExplosionPrefab, new Vector3(TargetPosition.x + Random.Range(-Range, Range), TargetPosition.y + Random.Range(-Range, Range), TargetPosition.z), Quaternion.Euler(transform.transform.eulerAngles.x, transform.transform.eulerAngles.y, transform.transform.eulerAngles.z));
             Timer = 0;
         }
         else { }

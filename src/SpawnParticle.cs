@@ -21,7 +21,7 @@ public class SpawnParticle : MonoBehaviour {
 		if (Off == false)
 		{
 			
-		GameObject go = (GameObject) Instantiate(ParticleSlash);
+		Instantiate(ParticleSlash);
 		GetComponent<SpawnParticle>().enabled = false;
 		}
 		

@@ -16,9 +16,7 @@ public class SpawnParticleDeath : MonoBehaviour {
 	void Update () {
 
 		print("dead");
-		GameObject second = (GameObject) Instantiate(ParticleSpawn);
-GameObject secondEffect = second.gameObject;
-SelectedObject = secondEffect.gameObject;
+		SelectedObject = (GameObject) Instantiate(ParticleSpawn);
 SelectedObject.transform.position = Head.gameObject.transform.position;
 		GetComponent<SpawnParticleDeath>().enabled = false;
 	}

@@ -111,7 +111,7 @@ public class SwipeClassPc : MonoBehaviour {
         }
         SpeedStop = 34;
         SwipeRange = 45f;
-        timeleft = updateInterval; SwipeRange = 45f;
+        timeleft = updateInterval;
         Input.multiTouchEnabled = false;
         if (!BullRange)
         {
