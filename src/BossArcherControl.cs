@@ -47,8 +47,8 @@ public class BossArcherControl : MonoBehaviour {
 		player = GameObject.FindWithTag ("Player");
 		FadeIn();
 		TimerValueTemp = TimerMax;
-		PushPlayerBack Healthbars = this.gameObject.GetComponent<PushPlayerBack>();
-		HealthMax = Healthbars.Health;
+		PushPlayerBack PushBack = this.gameObject.GetComponent<PushPlayerBack>();
+		HealthMax = PushBack.Health;
 		}
 	
 	// Update is called once per frame
@@ -62,8 +62,8 @@ public class BossArcherControl : MonoBehaviour {
 					if(TimerN > TimerMaxN*2.7f)
 					TimerN = 0;
 
-					PushPlayerBack Healthbars = this.gameObject.GetComponent<PushPlayerBack>();
-				if(Healthbars.Health < HealthMax/2+1){
+					PushPlayerBack PushBack = this.gameObject.GetComponent<PushPlayerBack>();
+				if(PushBack.Health < HealthMax/2+1){
 					TimerN += Time.deltaTime;
 					if(TimerN > TimerMaxN)
 						{

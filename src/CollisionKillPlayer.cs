@@ -58,12 +58,12 @@ public class CollisionKillPlayer : MonoBehaviour {
 	/// </summary>
 	void ActivateTrigger()
 	{
-		foreach (Transform og in this.transform)
+		foreach (Transform child in this.transform)
 		{
-			if(og.gameObject.collider != null )
+			if(child.gameObject.collider != null )
 			{
-				og.gameObject.collider.enabled = false;
-				og.gameObject.collider.isTrigger = true;
+				child.gameObject.collider.enabled = false;
+				child.gameObject.collider.isTrigger = true;
 			}
 			
 		}

@@ -73,18 +73,18 @@ public class PauseMenuScript : MonoBehaviour {
 	
 	public void FreezeAll()
 	{
-		GameObject [] enemy;
-		enemy = GameObject.FindGameObjectsWithTag("Enemy");
-		foreach(GameObject enemies in enemy){
-			enemies.SendMessage("FreezeEnemy");
+		GameObject [] enemies;
+		enemies = GameObject.FindGameObjectsWithTag("Enemy");
+		foreach(GameObject enemy in enemies){
+			enemy.SendMessage("FreezeEnemy");
 			}
 		
 		// freezeMe
 		GameObject player = GameObject.FindGameObjectWithTag("Player");
 		if (player!= null)
 		{
-			SwipeClassPc B =player.GetComponent<SwipeClassPc>();
-			B.CanMove = false;
+			SwipeClassPc PlayerSwipe =player.GetComponent<SwipeClassPc>();
+			PlayerSwipe.CanMove = false;
 		}
 
 		
@@ -104,18 +104,18 @@ public class PauseMenuScript : MonoBehaviour {
 			spawner.SendMessage("UnFreezeEnemy");
 			}
 		
-		GameObject [] enemy;
-		enemy = GameObject.FindGameObjectsWithTag("Enemy");
-		foreach(GameObject enemies in enemy){
-			enemies.SendMessage("UnFreezeEnemy");
+		GameObject [] enemies;
+		enemies = GameObject.FindGameObjectsWithTag("Enemy");
+		foreach(GameObject enemy in enemies){
+			enemy.SendMessage("UnFreezeEnemy");
 			}
 		
 		// freezeMe
 		GameObject player = GameObject.FindGameObjectWithTag("Player");
 		if (player!= null)
 		{
-			SwipeClassPc B =player.GetComponent<SwipeClassPc>();
-			B.CanMove = true;
+			SwipeClassPc PlayerSwipe =player.GetComponent<SwipeClassPc>();
+			PlayerSwipe.CanMove = true;
 		}
 		
 	}

@@ -55,9 +55,9 @@ public class QualitySetting : MonoBehaviour {
 		GameObject[] MediumQualitys = GameObject.FindGameObjectsWithTag("Medium");
 		foreach(GameObject MediumQualityParent in MediumQualitys)
 		{
-			foreach(Transform Go in MediumQualityParent.transform)
+			foreach(Transform child in MediumQualityParent.transform)
 			{
-				Go.gameObject.SetActive(true);
+				child.gameObject.SetActive(true);
 			}
 		}
 	}
@@ -67,9 +67,9 @@ public class QualitySetting : MonoBehaviour {
 		GameObject[] MediumQualitys = GameObject.FindGameObjectsWithTag("Medium");
 		foreach(GameObject MediumQualityParent in MediumQualitys)
 		{
-			foreach(Transform Go in MediumQualityParent.transform)
+			foreach(Transform child in MediumQualityParent.transform)
 			{
-				Go.gameObject.SetActive(false);
+				child.gameObject.SetActive(false);
 			}
 		}
 	}
@@ -79,9 +79,9 @@ public class QualitySetting : MonoBehaviour {
 		GameObject[] HighQualitys = GameObject.FindGameObjectsWithTag("High");
 		foreach(GameObject HighQualityParent in HighQualitys)
 		{
-			foreach(Transform Go in HighQualityParent.transform)
+			foreach(Transform child in HighQualityParent.transform)
 			{
-				Go.gameObject.SetActive(true);
+				child.gameObject.SetActive(true);
 			}
 		}
 	}
@@ -91,9 +91,9 @@ public class QualitySetting : MonoBehaviour {
 		GameObject[] HighQualitys = GameObject.FindGameObjectsWithTag("High");
 		foreach(GameObject HighQualityParent in HighQualitys)
 		{
-			foreach(Transform Go in HighQualityParent.transform)
+			foreach(Transform child in HighQualityParent.transform)
 			{
-				Go.gameObject.SetActive(false);
+				child.gameObject.SetActive(false);
 			}
 		}
 	}

@@ -145,10 +145,10 @@ public class ScreenStartFade : MonoBehaviour
 		SwipeClassPc Plr = Player.GetComponent<SwipeClassPc>();
 		Plr.CanMove = false;
 
-		GameObject[] Spawner = GameObject.FindGameObjectsWithTag("Spawner");
-		foreach(GameObject Spawn in Spawner)
+		GameObject[] Spawners = GameObject.FindGameObjectsWithTag("Spawner");
+		foreach(GameObject Spawner in Spawners)
 		{
-			Spawn.SendMessage("FreezeEnemy");
+			Spawner.SendMessage("FreezeEnemy");
 		}
 	}
 
@@ -164,10 +164,10 @@ public class ScreenStartFade : MonoBehaviour
 		SwipeClassPc Plr = Player.GetComponent<SwipeClassPc>();
 		Plr.CanMove = true;
 
-		GameObject[] Spawner = GameObject.FindGameObjectsWithTag("Spawner");
-		foreach(GameObject Spawn in Spawner)
+		GameObject[] Spawners = GameObject.FindGameObjectsWithTag("Spawner");
+		foreach(GameObject Spawner in Spawners)
 		{
-			Spawn.SendMessage("UnFreezeEnemy");
+			Spawner.SendMessage("UnFreezeEnemy");
 		}
 	}
 

@@ -5,8 +5,8 @@ public class StartMenu : MonoBehaviour {
     public bool CantMove;
 	// Use this for initialization
 	void Start () {
-        GameControl GameControl = GameControler.GetComponent<GameControl>();
-        GameControl.Started = false;
+        GameControl Controller = GameControler.GetComponent<GameControl>();
+        Controller.Started = false;
 	}
 	
 	// Update is called once per frame
@@ -14,8 +14,8 @@ public class StartMenu : MonoBehaviour {
         if (CantMove)
         {
             GameObject Player = GameObject.FindGameObjectWithTag("Player");
-            SwipeClassPc SwipeClass1 = Player.GetComponent<SwipeClassPc>();
-            SwipeClass1.CanMove = false;
+            SwipeClassPc PlayerSwipe = Player.GetComponent<SwipeClassPc>();
+            PlayerSwipe.CanMove = false;
         } else { }
 	}
 }

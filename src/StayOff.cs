@@ -158,10 +158,10 @@ public class StayOff : MonoBehaviour
 			Enemy.SendMessage("FreezeEnemy");
 		}
 		
-		GameObject[] Spawner = GameObject.FindGameObjectsWithTag("Spawner");
-		foreach(GameObject Spawn in Spawner)
+		GameObject[] Spawners = GameObject.FindGameObjectsWithTag("Spawner");
+		foreach(GameObject Spawner in Spawners)
 		{
-			Spawn.SendMessage("FreezeEnemy");
+			Spawner.SendMessage("FreezeEnemy");
 		}
 	}
 }

@@ -56,10 +56,10 @@ public class SwipeGuide : MonoBehaviour {
 					{
 						Swiped = true;
 					
-					GameObject[] enemy;
-				enemy = GameObject.FindGameObjectsWithTag("Enemy");
-					foreach(GameObject enemies in enemy){
-						enemies.SendMessage("UnFreezeEnemy");
+					GameObject[] enemies;
+				enemies = GameObject.FindGameObjectsWithTag("Enemy");
+					foreach(GameObject enemy in enemies){
+						enemy.SendMessage("UnFreezeEnemy");
 						}
 					}
 	}
@@ -80,10 +80,10 @@ public class SwipeGuide : MonoBehaviour {
 	{
 		Player.rigidbody.constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY;
 		
-		GameObject [] enemy;
-		enemy = GameObject.FindGameObjectsWithTag("Enemy");
-		foreach(GameObject enemies in enemy){
-			enemies.SendMessage("FreezeEnemy");
+		GameObject [] enemies;
+		enemies = GameObject.FindGameObjectsWithTag("Enemy");
+		foreach(GameObject enemy in enemies){
+			enemy.SendMessage("FreezeEnemy");
 			}
 
 		
@@ -101,10 +101,10 @@ public class SwipeGuide : MonoBehaviour {
 		{
 		Player.rigidbody.constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionZ;
 		}
-		GameObject [] enemy;
-		enemy = GameObject.FindGameObjectsWithTag("Enemy");
-		foreach(GameObject enemies in enemy){
-			enemies.SendMessage("UnFreezeEnemy");
+		GameObject [] enemies;
+		enemies = GameObject.FindGameObjectsWithTag("Enemy");
+		foreach(GameObject enemy in enemies){
+			enemy.SendMessage("UnFreezeEnemy");
 			}
 		
 		GameObject [] spawners;

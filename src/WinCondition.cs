@@ -39,8 +39,8 @@ public class WinCondition : MonoBehaviour {
 		GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
 		enemyCount = enemies.Length;
 		
-		GameObject[] spanwers = GameObject.FindGameObjectsWithTag("Spawner");
-		spawnerCount = spanwers.Length;
+		GameObject[] spawners = GameObject.FindGameObjectsWithTag("Spawner");
+		spawnerCount = spawners.Length;
 
 		// When only one of the counts is zero, neither branch runs and canExitStage keeps its
 		// previous value.
